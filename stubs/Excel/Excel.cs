@@ -1,13 +1,12 @@
-// Stand-in for Excel and its interop assembly, which cannot run here: it keeps workbooks as .xlsx files through ClosedXML and runs no macros.
+// Stand-in for Excel and its interop assembly: it keeps workbooks as .xlsx files through ClosedXML and runs no macros.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
 using ClosedXML.Excel.Drawings;
 namespace Microsoft.Office.Interop.Excel
 {
-	public enum XlRgbColor { rgbBlack = 0 }
+	public enum XlRgbColor { rgbBlack }
 	public enum XlUnderlineStyle { xlUnderlineStyleNone = -4142 }
 	public enum XlHAlign { xlHAlignGeneral = 1, xlHAlignCenter = -4108 }
 	public enum XlSaveAsAccessMode { xlNoChange = 1 }
@@ -24,7 +23,7 @@ namespace Microsoft.Office.Interop.Excel
 	public class Workbook(XLWorkbook b, string file) {
 		public Worksheet ActiveSheet => new(b.Worksheets.FirstOrDefault(s => s.TabActive) ?? b.Worksheet(1));
 		public Sheets Worksheets => new(b.Worksheets);
-		public void Save() { var s = new MemoryStream(); b.SaveAs(s); File.WriteAllBytes(file, s.ToArray()); }
+		public void Save() => b.SaveAs(file);
 		public void SaveAs(string Filename, object FileFormat) { file = Filename; Save(); }
 		public void Close(bool SaveChanges) { if (SaveChanges) Save(); }
 	}

@@ -14,7 +14,7 @@ namespace WalkScript.MSExcel
 
         static int Try(Action action) { try { action(); return 0; } catch { return -1; } }
 
-        public int Open(string sfileName, bool bVisible) { app = new Application { Visible = bVisible }; return Try(() => book = app.Workbooks.Open(sfileName)); }
+        public int Open(string sfileName, bool bVisible) { app = new Application { Visible = bVisible }; int result = Try(() => book = app.Workbooks.Open(sfileName)); if (result < 0) app.Quit(); return result; }
         public bool NewBook(bool bVisible) { app = new Application { Visible = bVisible }; book = app.Workbooks.Add(); return true; }
         public void Close(bool bSave) { book.Close(bSave); app.Quit(); }
         public void Save() => book.Save();

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Interop.Excel
 {
 #pragma warning disable 1591 // disable warnings about XML comments
 	[DefaultMember("_Default"), Guid("000208D5-0000-0000-C000-000000000046"), TypeIdentifier]
-	[ComImport()]
+	[ComImport(), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _Application {
 		[DispId(148)]
 		Application Application { [DispId(148)]
@@ -51,7 +51,7 @@ namespace Microsoft.Office.Interop.Excel
 		set;}
 	}
 	[Guid("000208DA-0000-0000-C000-000000000046"), TypeIdentifier]
-	[ComImport()]
+	[ComImport(), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _Workbook {
 		[DispId(307)]
 		object ActiveSheet { [DispId(307)]
