@@ -1,8 +1,5 @@
-using System;
 using System.Reflection;
-using System.Security;
 using System.Runtime.InteropServices;
-using Microsoft.Office.Interop.Excel;
 namespace Microsoft.Office.Interop.Excel
 {
 #pragma warning disable 1591 // disable warnings about XML comments
