@@ -27,7 +27,7 @@ namespace WalkScript.MSExcel
         public int SetRangeFormula(String sFormula, String sRange) => Try(() => Sheet.get_Range(sRange).Formula = sFormula);
         public String GetCellString(int row, int column) => Convert.ToString(Sheet.Cells[row, column].Value2);
         public double GetCellDouble(int row, int column) => Convert.ToDouble(Sheet.Cells[row, column].Value2);
-        public int GetCellInt(int row, int colmun) => Convert.ToInt32(Sheet.Cells[row, colmun].Value2);
+        public int GetCellInt(int row, int column) => Convert.ToInt32(Sheet.Cells[row, column].Value2);
         public int DeleteRow(int row, int numRows) => Try(() => Sheet.Cells[row, 1].get_Resize(numRows, 1).EntireRow.Delete());
         public int DeleteColumn(int column, int numCols) => Try(() => Sheet.Cells[1, column].get_Resize(1, numCols).EntireColumn.Delete());
         public int InsertRow(int row, int numRows) => Try(() => Sheet.Cells[row, 1].get_Resize(numRows, 1).EntireRow.Insert());

@@ -45,7 +45,7 @@ namespace WalkScript.MSExcel
         double GetCellDouble(int row, int column);
 
         [DispId(13)]
-        int GetCellInt(int row, int colmun);
+        int GetCellInt(int row, int column);
 
         [DispId(14)]
         int DeleteRow(int row, int numRows = 1);
