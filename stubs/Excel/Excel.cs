@@ -8,7 +8,8 @@ namespace Microsoft.Office.Interop.Excel
 {
 	public enum XlRgbColor { rgbBlack }
 	public enum XlUnderlineStyle { xlUnderlineStyleNone = -4142 }
-	public enum XlHAlign { xlHAlignGeneral = 1, xlHAlignCenter = -4108 }
+	public enum XlHAlign { xlHAlignGeneral = 1 }
+	public enum XlVAlign { xlVAlignCenter = -4108 }
 	public enum XlSaveAsAccessMode { xlNoChange = 1 }
 	public class Application {
 		public Workbooks Workbooks = new();

@@ -117,7 +117,7 @@ namespace WalkScript.MSExcel
 
         [DispId(35)]
         void SetAlignment(String sRange, int nHorizontalAlignment = (int)XlHAlign.xlHAlignGeneral,  //1
-            int nVerticalAlignment = (int)XlHAlign.xlHAlignCenter //-4108
+            int nVerticalAlignment = (int)XlVAlign.xlVAlignCenter //-4108
             );
 
         [DispId(36)]
