@@ -45,10 +45,10 @@ public class WalkExcelCOMTests
     [Fact]
     public void FillRangeBySQL()
     {
-        x.NewBook(); path = "Driver=SQLite3;Database=" + path;
-        Assert.True(x.FillRangeBySQL(path, "B2", "select 5 as qty", true));
+        x.NewBook(); string connection = "Driver=SQLite3;Database=" + path;
+        Assert.True(x.FillRangeBySQL(connection, "B2", "select 5 as qty", true));
         Assert.Equal(("qty", 5), (x.GetCellString(2, 2), x.GetCellInt(3, 2)));
-        Assert.False(x.FillRangeBySQL(path, "B2", "select * from nowhere"));
+        Assert.False(x.FillRangeBySQL(connection, "B2", "select * from nowhere"));
     }
 
     [Fact]
